@@ -1,6 +1,13 @@
 namespace SlothLib.Web.Search
 {
 	/// <summary>
+	/// Represents an image element.
+	/// </summary>
+	public interface IImageElement : ISearchResultElement
+	{
+	}
+
+	/// <summary>
 	/// Provides a mean to perform Image searches.
 	/// </summary>
 	public interface IImageSearch : ISearch

@@ -1,6 +1,13 @@
 namespace SlothLib.Web.Search
 {
 	/// <summary>
+	/// Represents a Web page element.
+	/// </summary>
+	public interface IWebElement : ISearchResultElement
+	{
+	}
+
+	/// <summary>
 	/// Provides a mean to perform Web searches.
 	/// </summary>
 	public interface IWebSearch : ISearch

@@ -96,9 +96,6 @@ namespace SlothLib.Web.Search
 				return totalNumber;
 			}
 		}
-		/// <summary>
-		/// The rank is not serialized, so a deserialized element reports Rank 0.
-		/// </summary>
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			info.AddValue("query", query);
@@ -241,9 +238,6 @@ namespace SlothLib.Web.Search
 				string tags = "[" + videoNode.ChildNodes[10].InnerText + "]";
 				//タグの空白部分を"] ["で埋める．
 				tags = tags.Replace(" ", "] [");
-				// The constructor takes the url before the thumbnail, but these are passed as
-				// thumbnail then url, so the element's URL holds the thumbnail value and the
-				// reverse.
 				string thumbnail_url = videoNode.ChildNodes[11].InnerText;
 				string url = videoNode.ChildNodes[12].InnerText;
 				YouTubeElement elem = new YouTubeElement
@@ -259,8 +253,8 @@ namespace SlothLib.Web.Search
 					UnixTimeStampToDateTime(tmp_date),
 					StrToInt(comment_count),
 					SafeString(tags),
-					SafeString(thumbnail_url),
 					SafeString(url),
+					SafeString(thumbnail_url),
 					serial
 					);
 
@@ -789,6 +783,7 @@ namespace SlothLib.Web.Search
 			info.AddValue("description", description);
 			info.AddValue("view_count", view_count);
 			info.AddValue("comment_count", comment_count);
+			info.AddValue("rank", rank);
 		}
 
 		/// <summary>
@@ -809,6 +804,7 @@ namespace SlothLib.Web.Search
 			this.description = info.GetString("description");
 			this.view_count = info.GetInt32("view_count");
 			this.comment_count = info.GetInt32("comment_count");
+			this.rank = info.GetInt32("rank");
 		}
 	}
 }
