@@ -1,8 +1,11 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using SlothLib.Web.Search;
 using Xunit;
 
@@ -28,7 +31,17 @@ namespace SlothLib.Tests
 		[Fact]
 		public void DoSearchReturnsTheMatchingVideosRanked()
 		{
-			YouTubeSearchResult result = new YouTubeSearch("dev").DoSearch("cat", 2);
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			YouTubeSearchResult result;
+			try
+			{
+				result = new YouTubeSearch("dev").DoSearch("cat", 2);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 
 			Assert.Equal("cat", result.Query);
 			Assert.Equal(3, result.TotalNumber);
@@ -43,6 +56,7 @@ namespace SlothLib.Tests
 			Assert.Equal("[cat] [keyboard]", first.Tags);
 			Assert.Equal(new DateTime(2007, 1, 1), first.Date);
 			Assert.Equal(95, ((IVideoElement)first).Duration);
+			Assert.Equal(4.5, first.RatingAvg);
 			Assert.Equal(2, first.CommentCount);
 		}
 
@@ -69,7 +83,9 @@ namespace SlothLib.Tests
 			string token = BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant().Substring(0, 16);
 
 			Assert.Equal("http://www.youtube.com/player2.swf?video_id=dog001&t=" + token, search.GetSwfUrl("dog001"));
-			Assert.Equal("http://www.youtube.com/videos/dog001.flv", search.GetVideoUrl("dog001"));
+			Task<string> video = Task.Run(() => search.GetVideoUrl("dog001"));
+			Assert.True(video.Wait(5000), "GetVideoUrl waited for the server to close the connection");
+			Assert.Equal("http://www.youtube.com/videos/dog001.flv", video.Result);
 		}
 
 		[Fact]

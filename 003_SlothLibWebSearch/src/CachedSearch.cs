@@ -43,8 +43,8 @@ namespace SlothLib.Web.Search
 		public ISearchResult DoSearch(string query, int resultNum)
 		{
 			// The key combines engine type name, query hash and result count, e.g.
-			// "Engine_12345_10.dat"; two queries with equal hash codes share one file, and string
-			// hashes can differ between runtimes.
+			// "Engine_12345_10.dat"; two queries with equal hash codes share one file, so a cached
+			// result for another query counts as a miss. String hashes can differ between runtimes.
 			string filePath = cacheDir + 
 				searchEngine.GetType().Name + 
 				"_" + 
@@ -54,7 +54,7 @@ namespace SlothLib.Web.Search
 				".dat";
 			
 			CachedSearchResult result = LoadResult(filePath);
-			if(result == null)
+			if(result == null || result.Query != query)
 			{
 				// Only a cache miss reaches the real engine; its result is wrapped so it can be
 				// serialized.

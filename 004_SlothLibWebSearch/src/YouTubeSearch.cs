@@ -7,6 +7,7 @@ using System.Xml;
 using System.Net;
 using System.Net.Sockets;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace SlothLib.Web.Search
 {
@@ -271,10 +272,9 @@ namespace SlothLib.Web.Search
 		/// </summary>
 		private string MakeYouTubeQuery(string tag, int page, int per_page)
 		{
-			// The tag is inserted without escaping; the Uri constructor then normalises the
-			// string, so characters such as spaces are percent-encoded in AbsoluteUri.
+			// The tag is percent-encoded, so characters such as "&" or "#" stay part of it.
 			string url = "http://www.youtube.com/api2_rest?method=youtube.videos.list_by_tag&dev_id=" + dev_id
-				+ "&tag=" + tag
+				+ "&tag=" + Uri.EscapeDataString(tag)
 				+ "&page=" + page.ToString()
 				+ "&per_page=" + per_page.ToString();
 			Uri uri = new Uri(url);
@@ -345,9 +345,9 @@ namespace SlothLib.Web.Search
 			string ret = socketConnect(server, reqMsg);
 
 			// The token is read from "&t=" up to the next line feed, dropping one more character
-			// before it, which assumes a CRLF line end. If "&t=" is absent, IndexOf returns -1 and
-			// the start becomes 2.
+			// before it, which assumes a CRLF line end. A page without "&t=" has no token.
 			int Location_st = ret.IndexOf("&t=") + 3;
+			if (Location_st < 3) throw new YouTubeException("No token on the watch page of " + videoID);
 			int Location_end = ret.IndexOf("\n", Location_st);
 			string t_id = ret.Substring(Location_st, Location_end - Location_st - 1);
 
@@ -368,17 +368,19 @@ namespace SlothLib.Web.Search
 			string ret = socketConnect(server, reqMsg);
 
 			int Location_st = ret.IndexOf("&t=") + 3;
+			if (Location_st < 3) throw new YouTubeException("No token on the watch page of " + videoID);
 			int Location_end = ret.IndexOf("\n", Location_st);
 			string t_id = ret.Substring(Location_st, Location_end - Location_st - 1);
 
 			// The second request uses the token from the watch page; the direct link is the value
 			// of the Location header in the reply.
 			string path2 = "/get_video?video_id=" + videoID + "&t=" + t_id;
-			string reqMsg2 = "GET " + path2 + " HTTP/1.0\r\nConnection: Keep-Alive\r\n\r\n";
+			string reqMsg2 = "GET " + path2 + " HTTP/1.0\r\nConnection: Close\r\n\r\n";
 			string ret2 = socketConnect(server, reqMsg2);
 
 			// Adding 10 skips "Location:" and the single space after it.
 			int url_st = ret2.IndexOf("Location:") + 10;
+			if (url_st < 10) throw new YouTubeException("No Location in the reply for " + videoID);
 			int url_end = ret2.IndexOf("\r\n", url_st);
 			string url = ret2.Substring(url_st, url_end - url_st);
 
@@ -391,34 +393,34 @@ namespace SlothLib.Web.Search
 			Encoding aEnc = Encoding.ASCII;
 			byte[] reqMsgBt = aEnc.GetBytes(reqMsg);
 
-			// Only IPv4 sockets are created, so the first address must be IPv4 for Connect to
-			// work.
 			IPAddress ipAdd = Dns.GetHostEntry(server).AddressList[0];
 			IPEndPoint ipHost = new IPEndPoint(ipAdd, 80);
 
-			Socket skt = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			skt.Connect(ipHost);
+			using (Socket skt = new Socket(ipAdd.AddressFamily, SocketType.Stream, ProtocolType.Tcp))
+			{
+				skt.Connect(ipHost);
 
-			if (skt.Connected == false)
-			{
-				// Connect throws on failure, so this branch is reached only if it returns without
-				// connecting.
-				return "Error";
-			}
-			else
-			{
-				skt.Send(reqMsgBt, reqMsgBt.Length, SocketFlags.None);
-				string ret = "";
-				byte[] resp = new byte[256];
-				while (true)
+				if (skt.Connected == false)
 				{
-					int iRes = skt.Receive(resp, resp.Length, SocketFlags.None);
-					if (iRes == 0) break;
-					ret = ret + aEnc.GetString(resp, 0, iRes);
+					// Connect throws on failure, so this branch is reached only if it returns without
+					// connecting.
+					return "Error";
 				}
-				skt.Shutdown(SocketShutdown.Both);
-				skt.Close();
-				return ret;
+				else
+				{
+					skt.Send(reqMsgBt, reqMsgBt.Length, SocketFlags.None);
+					string ret = "";
+					byte[] resp = new byte[256];
+					while (true)
+					{
+						int iRes = skt.Receive(resp, resp.Length, SocketFlags.None);
+						if (iRes == 0) break;
+						ret = ret + aEnc.GetString(resp, 0, iRes);
+					}
+					skt.Shutdown(SocketShutdown.Both);
+					skt.Close();
+					return ret;
+				}
 			}
 		}
 		//時間を変換する
@@ -453,14 +455,13 @@ namespace SlothLib.Web.Search
 			}
 		}
 		/// <summary>
-		/// Parses with the current culture, so a decimal point may be misread under cultures that
-		/// use a comma.
+		/// Parses with the invariant culture, as the service writes a decimal point.
 		/// </summary>
 		private double StrToDouble(string str)
 		{
 			try
 			{
-				return double.Parse(str);
+				return double.Parse(str, CultureInfo.InvariantCulture);
 			}
 			catch
 			{

@@ -63,6 +63,10 @@ def api(query):
 
 
 class Handler(BaseHTTPRequestHandler):
+    # Like a real server it keeps a connection open when asked, until it has idled for the timeout.
+    protocol_version = "HTTP/1.1"
+    timeout = 10
+
     def do_GET(self):
         target = urlsplit(self.path)
         query = {key: values[0] for key, values in parse_qs(target.query).items()}
