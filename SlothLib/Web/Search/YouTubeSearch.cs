@@ -227,7 +227,7 @@ namespace SlothLib.Web.Search
 				string rating_count = videoNode.ChildNodes[5].InnerText;
 				string description = videoNode.ChildNodes[6].InnerText;
 				string view_count = videoNode.ChildNodes[7].InnerText;
-				string tmp_date = videoNode.ChildNodes[8].InnerText;
+				string date = videoNode.ChildNodes[8].InnerText;
 				string comment_count = videoNode.ChildNodes[9].InnerText;
 
 				//順位
@@ -251,7 +251,7 @@ namespace SlothLib.Web.Search
 					StrToInt(rating_count),
 					SafeString(description),
 					StrToInt(view_count),
-					UnixTimeStampToDateTime(tmp_date),
+					UnixTimeStampToDateTime(date),
 					StrToInt(comment_count),
 					SafeString(tags),
 					SafeString(url),
@@ -346,10 +346,10 @@ namespace SlothLib.Web.Search
 
 			// The token is read from "&t=" up to the next line feed, dropping one more character
 			// before it, which assumes a CRLF line end. A page without "&t=" has no token.
-			int Location_st = ret.IndexOf("&t=") + 3;
-			if (Location_st < 3) throw new YouTubeException("No token on the watch page of " + videoID);
-			int Location_end = ret.IndexOf("\n", Location_st);
-			string t_id = ret.Substring(Location_st, Location_end - Location_st - 1);
+			int token_st = ret.IndexOf("&t=") + 3;
+			if (token_st < 3) throw new YouTubeException("No token on the watch page of " + videoID);
+			int token_end = ret.IndexOf("\n", token_st);
+			string t_id = ret.Substring(token_st, token_end - token_st - 1);
 
 			string url = "http://www.youtube.com/player2.swf?video_id=" + videoID + "&t=" + t_id;
 
@@ -367,10 +367,10 @@ namespace SlothLib.Web.Search
 			string reqMsg = "GET " + path + " HTTP/1.0\r\nConnection: Close\r\n\r\n";
 			string ret = socketConnect(server, reqMsg);
 
-			int Location_st = ret.IndexOf("&t=") + 3;
-			if (Location_st < 3) throw new YouTubeException("No token on the watch page of " + videoID);
-			int Location_end = ret.IndexOf("\n", Location_st);
-			string t_id = ret.Substring(Location_st, Location_end - Location_st - 1);
+			int token_st = ret.IndexOf("&t=") + 3;
+			if (token_st < 3) throw new YouTubeException("No token on the watch page of " + videoID);
+			int token_end = ret.IndexOf("\n", token_st);
+			string t_id = ret.Substring(token_st, token_end - token_st - 1);
 
 			// The second request uses the token from the watch page; the direct link is the value
 			// of the Location header in the reply.
@@ -429,10 +429,10 @@ namespace SlothLib.Web.Search
 			// The timestamp is taken as seconds since 1970-01-01 and the result has Kind
 			// Unspecified, not converted to local time. Example: "86400" gives 1970-01-02.
 			// Unparsable input gives DateTime.MinValue.
-			DateTime localTime = new DateTime(1970, 1, 1);
+			DateTime epoch = new DateTime(1970, 1, 1);
 			try
 			{
-				return localTime.AddSeconds(double.Parse(date));
+				return epoch.AddSeconds(double.Parse(date));
 			}
 			catch
 			{
@@ -485,15 +485,15 @@ namespace SlothLib.Web.Search
 			// Split into full pages of 100 plus one last partial page. Example: resultNum 250
 			// gives 2 full pages (ranks 1-200) and a last page of 50 at page 3; resultNum 100
 			// gives 0 full pages and one page of 100.
-			int overhalfPageNum = (resultNum - 1) / 100;
+			int fullPageNum = (resultNum - 1) / 100;
 
 			List<YouTubeElement> retList = new List<YouTubeElement>();
 
-			for (int i = 0; i < overhalfPageNum; i++)
+			for (int i = 0; i < fullPageNum; i++)
 			{
 				retList.AddRange(DoSearchOriginal(query, 100, i + 1).ResultElements);
 			}
-			YouTubeSearchResult lastPage = DoSearchOriginal(query, resultNum - overhalfPageNum * 100, overhalfPageNum + 1);
+			YouTubeSearchResult lastPage = DoSearchOriginal(query, resultNum - fullPageNum * 100, fullPageNum + 1);
 			retList.AddRange(lastPage.ResultElements);
 
 			// The reported total comes from the last page only; totals from earlier pages are
