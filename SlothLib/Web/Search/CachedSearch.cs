@@ -93,13 +93,11 @@ namespace SlothLib.Web.Search
 				{
 					IFormatter formatter = new BinaryFormatter();
 					
-					CachedSearchResult result = null;
 					// Any unreadable or mismatched file counts as a miss: the stream is closed
 					// first so the file can be deleted, then null triggers a fresh search.
 					try
 					{
-						result = (CachedSearchResult)formatter.Deserialize(stream);
-						return result;
+						return (CachedSearchResult)formatter.Deserialize(stream);
 					}
 					catch
 					{
